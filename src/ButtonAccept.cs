@@ -1,0 +1,19 @@
+using UnityEngine;
+
+
+public class ButtonAccept : MonoBehaviour 
+{
+	//la ventana actual, este boton la destruye al finalizar
+	public GameObject parentWindow;
+
+	/// <summary>
+	/// The new window is created without a parent, before parentWindow is destroyed.
+	/// </summary>
+	void OnClick()
+	{
+		//la ventana actual se destruye y dependiente de la ventana (madre) y se crea una nueva, hija
+		GameObject win = Instantiate(Singleton<GameManager>.Instance.prefabs.windowLevelSelection) as GameObject;
+		
+		Destroy(parentWindow);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Initial : IGameState 
+{
+	public Initial()
+	{
+	}
+
+	public void Initialize(int index)
+	{
+	}
+	
+	public void OnEnter()
+	{
+	}
+	
+	public void OnExit()
+	{
+	}
+
+	public void Update()
+	{
+	}
+}

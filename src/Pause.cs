@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Pause : IGameState 
+{
+	public Pause()
+	{
+	}
+
+	public void Initialize(int index)
+	{
+	}
+	
+	public void OnEnter()
+	{
+		Time.timeScale = 0;
+	}
+	
+	public void OnExit()
+	{
+		Time.timeScale = 1;
+	}
+
+	public void Update()
+	{
+	}
+}
