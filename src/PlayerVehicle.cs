@@ -65,6 +65,7 @@ public class PlayerVehicle : MonoBehaviour
     {
         // centerOfMass must be assigned, because Start dereferences it.
         rigidbody.centerOfMass = centerOfMass.localPosition;
+        audioSource = GetComponent<AudioSource>();
 		
 		// ReleaseBrake restores this light resting brake; Brake and FullStop override it.
 		FrontLeftWheel.brakeTorque = DEFAULT_BRAKE_TORQUE;

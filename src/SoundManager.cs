@@ -119,6 +119,7 @@ public class SoundManager : MonoBehaviour
 				musicNameStack.Push(musicInstance.clip);
 			}
 			
+			currentMusicName = musicName;
 			musicInstance.Play();
 		}
 	}
