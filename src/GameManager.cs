@@ -1,16 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-public struct GameStates
-{
-	public Initial initial;
-	public Pause pause;
-	public Victory victory;
-	public Defeat defeat;
-	public Loading loading; 
-	public ActionPhase actionPhase;
-};
-
 public class GameManager : Singleton<GameManager> 
 {
 	private const float MIN_LOADING_TIME = 0.1f;

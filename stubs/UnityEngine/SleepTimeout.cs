@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine (not the engine): the values of Screen.sleepTimeout.
+namespace UnityEngine
+{
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine (not the engine): game time, a fixed step scaled by timeScale.
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float timeScale = 1.0f;
+		public static float deltaTime { get; internal set; }
+		public static float time { get; internal set; }
+	}
+}
