@@ -34,6 +34,29 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
+	public void BannersComeFromTheAdServer()
+	{
+		GameManager gameManager = StartGame();
+		Assert.True(Engine.RunUntil(() => gameManager.GetBannerTexture(4) != null && gameManager.GetPreBannerTexture(3) != null));
+
+		for(int i = 1; i <= 4; i++)
+		{
+			Assert.Matches("^http://ias.evlerel.com/click/banner" + i + "[abcd]$", gameManager.GetAdURL(i));
+			Assert.Equal(0x89, gameManager.GetBannerTexture(i).bytes[0]);
+		}
+		for(int i = 1; i <= 3; i++)
+		{
+			Assert.Equal("http://ias.evlerel.com/click/preclose" + i, gameManager.GetPreAdURL(i));
+			Assert.NotNull(gameManager.GetPreBannerTexture(i));
+		}
+		Assert.Equal("", gameManager.GetAdURL(0) + gameManager.GetPreAdURL(0));
+
+		Texture fetched = gameManager.GetBannerTexture(4);
+		gameManager.resetBannerData();
+		Assert.True(Engine.RunUntil(() => gameManager.GetBannerTexture(4) != fetched));
+	}
+
+	[Fact]
 	public void ProgressLastsAcrossStarts()
 	{
 		PlayerInfo.currentUnlockedLevel = 6;
