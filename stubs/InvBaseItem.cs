@@ -4,7 +4,6 @@
 public class InvBaseItem
 {
 	public int id;
-	public string name;
 	public int minItemLevel = 1;
 	public int maxItemLevel = 1;
 }

@@ -13,10 +13,6 @@ namespace UnityEngine
 		internal bool asset;
 		internal bool keep;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;

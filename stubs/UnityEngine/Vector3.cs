@@ -62,10 +62,5 @@ namespace UnityEngine
 		{
 			return new Vector3(a.numerics * d);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")";
-		}
 	}
 }
