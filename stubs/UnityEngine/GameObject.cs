@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (not the engine): a scene object that holds components.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
