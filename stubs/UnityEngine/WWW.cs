@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine (not the engine): an HTTP GET in the background. The standard
-// http_proxy setting is honoured.
+// Stand-in for the Unity engine (not the engine): an HTTP GET in the background, through the
+// proxy that the WWW_PROXY setting names, if any.
 using System;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -8,7 +9,7 @@ namespace UnityEngine
 {
 	public class WWW : IDisposable
 	{
-		static HttpClient client = new HttpClient();
+		static HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new WebProxy(Environment.GetEnvironmentVariable("WWW_PROXY")) });
 
 		byte[] bytes;
 		volatile bool done;

@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Plain stand-in for the game's ad server (not the real one): a small HTTP server on 127.0.0.1
-that answers requests sent through it as an HTTP proxy, as http_proxy makes the game's fixed ad
+that answers requests sent through it as an HTTP proxy, as WWW_PROXY makes the game's fixed ad
 addresses do. /ad/1.json and /ad/2.json are the banner slots files beside this script; every
 image address gets the blank placeholder blank.png. Writes the port it took to the file named
 by its one argument."""
