@@ -59,18 +59,18 @@ public class Vehicle : MonoBehaviour
 			//AUDIO-----------------------------------------------------
 			if(!crashTriggered)
 			{
-				// The flag guards only the sound. The stop, the effect and the coroutine run on
+				// The flag guards the sound, the effect and the coroutine; only the stop runs on
 				// every obstacle contact.
 				SoundManager.Instance.StopLoopedSound ();
 				SoundManager.Instance.PlaySound("crash",gameObject);
 				crashTriggered = true;	
-			}
-			//-----
-			//PARTICLES----------------------------------------------------
-			EffectManager.PlayUnparentedEffect(Singleton<GameManager>.Instance.prefabs.fxCrash,other.contacts[0].point+ new Vector3(0,-2.5f,0));
+				//-----
+				//PARTICLES----------------------------------------------------
+				EffectManager.PlayUnparentedEffect(Singleton<GameManager>.Instance.prefabs.fxCrash,other.contacts[0].point+ new Vector3(0,-2.5f,0));
 
-			//----
-			StartCoroutine(CrashCoroutine());
+				//----
+				StartCoroutine(CrashCoroutine());
+			}
 		}
 	}
 	

@@ -30,6 +30,8 @@ public class DrivingTests : GameTest
 		Assert.NotNull(GameObject.Find("WindowFailure(Clone)"));
 		Assert.Equal(0.0f, Time.timeScale);
 		Assert.Contains("Defeat on level 2", Log);
+		Engine.Frame();
+		Assert.Single(gameManager.stateManager.GetStateStack(), gameManager.gameStates.defeat);
 	}
 
 	[Fact]
