@@ -197,6 +197,8 @@ public class PlayerVehicle : MonoBehaviour
 					// records which loop is active.
 					if (!playingSound) 
 					{
+						if(!SoundManager.Instance.GetMusicState())
+							SoundManager.Instance.PlayMusic("engine_loop", Singleton<GameManager>.Instance.soundVolume);
 						playingSound = true;
 						soundGear = 0;
 					} 
@@ -206,9 +208,11 @@ public class PlayerVehicle : MonoBehaviour
                         //If the player is in Gear 0 but there is another sound loop playing...stop the sound
 						if(soundGear == 1)
 						{
-							// Changing direction stops the other loop and clears the flag, so the
-							// correct loop starts on a later frame.
+							// Changing direction stops the other loop and the engine music that
+							// reverse faded, and clears the flag, so the engine music starts again
+							// on a later frame.
 							SoundManager.Instance.StopLoopedSound();
+							SoundManager.Instance.StopMusic();
 							playingSound = false;
 						}
 						

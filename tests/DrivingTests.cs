@@ -97,6 +97,8 @@ public class DrivingTests : GameTest
 		Engine.Frame();
 		Assert.Equal(0, gameManager.GetCurrentCameraIndex());
 		Assert.Null(follow.transform.parent);
+		Engine.Run(6000);
+		Assert.True(SoundManager.Instance.GetMusicState());
 
 		gameManager.stateManager.PushState(gameManager.gameStates.pause);
 		Engine.Frame();
