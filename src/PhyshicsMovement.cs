@@ -20,7 +20,9 @@ public class PhyshicsMovement : MonoBehaviour
     {
         if(Singleton<GameManager>.Instance.accelerating)
         {
-            myRigidBody.AddForce(speed * Vector3.forward);
+            // A force acts over one physics step; scaled by the frame's share of that step, the
+            // push per second is the same at any frame rate.
+            myRigidBody.AddForce(speed * Time.deltaTime / Time.fixedDeltaTime * Vector3.forward);
         }
             
 

@@ -22,6 +22,14 @@ public class MovementTests : GameTest
 
 		body.GetComponent<PhyshicsMovement>().PressBrake();
 		Assert.Equal(0.0f, body.rigidbody.velocity.magnitude);
+
+		Engine.step = 1.0f / 30.0f;
+		Engine.Run(30);
+		float speedAt30 = body.rigidbody.velocity.z;
+		body.GetComponent<PhyshicsMovement>().PressBrake();
+		Engine.step = 1.0f / 120.0f;
+		Engine.Run(120);
+		Assert.Equal(speedAt30, body.rigidbody.velocity.z, 0);
 	}
 
 	[Fact]

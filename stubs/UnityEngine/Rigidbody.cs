@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine): a body with no physics engine behind it; a force
-// only changes its velocity.
+// only changes its velocity, as it would over one physics step.
 namespace UnityEngine
 {
 	public class Rigidbody : Component
@@ -11,7 +11,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force)
 		{
-			velocity = velocity + force * (Time.deltaTime / mass);
+			velocity = velocity + force * (Time.fixedDeltaTime / mass);
 		}
 	}
 }
