@@ -39,7 +39,6 @@ public class StateManager
 		while(stateStack.Count > 0)
 		{
 			currentState = stateStack.Pop();
-			currentState.OnExit();
 		}
 		
 		currentState = newState;
