@@ -307,6 +307,12 @@ public class GameManager : Singleton<GameManager>
 		
 		yield return wwwJSON;
 		
+		if(!string.IsNullOrEmpty(wwwJSON.error))
+		{
+			wwwJSON.Dispose();
+			yield break;
+		}
+		
 		SimpleJSON.JSONNode rootNode = SimpleJSON.JSON.Parse(wwwJSON.text);
 		
 		foreach(SimpleJSON.JSONNode node in rootNode["slots"].AsArray)
@@ -319,7 +325,7 @@ public class GameManager : Singleton<GameManager>
 			}
 			preBannerURL[bannerID] = node["adurl"];
 			preBannerImageURL[bannerID] = node["imgurl"];
-			preBannerImageURL[bannerID] = preBannerImageURL[bannerID].Substring(0, preBannerImageURL[bannerID].IndexOf("?"));
+			preBannerImageURL[bannerID] = Util.TrimCharacters(preBannerImageURL[bannerID], "?");
 		}
 
 		wwwJSON.Dispose();
@@ -346,6 +352,12 @@ public class GameManager : Singleton<GameManager>
 		
 		yield return wwwJSON;
 		
+		if(!string.IsNullOrEmpty(wwwJSON.error))
+		{
+			wwwJSON.Dispose();
+			yield break;
+		}
+		
 		SimpleJSON.JSONNode rootNode = SimpleJSON.JSON.Parse(wwwJSON.text);
 
 		int randomVal = Mathf.RoundToInt(Random.Range(1, 5));
@@ -368,7 +380,7 @@ public class GameManager : Singleton<GameManager>
 				}
 				bannerURL[bannerID] = node["adurl"];
 				bannerImageURL[bannerID] = node["imgurl"];
-				bannerImageURL[bannerID] = bannerImageURL[bannerID].Substring(0, bannerImageURL[bannerID].IndexOf("?"));
+				bannerImageURL[bannerID] = Util.TrimCharacters(bannerImageURL[bannerID], "?");
 			}
 		}
 		
