@@ -38,7 +38,7 @@ public class StateManager
 		
 		while(stateStack.Count > 0)
 		{
-			currentState = stateStack.Pop();
+			stateStack.Pop();
 		}
 		
 		currentState = newState;
