@@ -12,7 +12,7 @@ public class ButtonAccept : MonoBehaviour
 	void OnClick()
 	{
 		//la ventana actual se destruye y dependiente de la ventana (madre) y se crea una nueva, hija
-		GameObject win = Instantiate(Singleton<GameManager>.Instance.prefabs.windowLevelSelection) as GameObject;
+		Instantiate(Singleton<GameManager>.Instance.prefabs.windowLevelSelection);
 		
 		Destroy(parentWindow);
 	}

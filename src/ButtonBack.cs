@@ -12,7 +12,7 @@ public class ButtonBack : MonoBehaviour
 	void OnClick()
 	{
 		//la ventana actual se destruye y dependiente de la ventana (madre) y se crea una nueva, hija
-		GameObject win = Instantiate(backWindow) as GameObject;
+		Instantiate(backWindow);
 		
 		Destroy(parentWindow);
 	}

@@ -23,7 +23,7 @@ public class ButtonNext : MonoBehaviour
         else
         {
             //la ventana actual se destruye y dependiente de la ventana (madre) y se crea una nueva, hija
-            GameObject win = Instantiate(nextWindow) as GameObject;
+            Instantiate(nextWindow);
 
             Destroy(parentWindow);
         }

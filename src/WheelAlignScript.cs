@@ -12,8 +12,6 @@ public class WheelAlignScript : MonoBehaviour
     /// </summary>
     void Update ()
     {
-        RaycastHit hit = new RaycastHit();
-
         //establecer la rotacion de la llanta
         transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, 0f, 0f);
 
