@@ -42,7 +42,7 @@ public class Vehicle : MonoBehaviour
 	void Start ()
 	{
 		//number of hits
-		currentHealth = 3;
+		currentHealth = MAX_HEALTH;
 		//components
 		playerVehicle = GetComponent<PlayerVehicle>();
 	}

@@ -25,7 +25,7 @@ public class Victory : IGameState
 
 		GameObject obj;
 
-		if(Singleton<GameManager>.Instance.currentLevelIndex < 21)
+		if(Singleton<GameManager>.Instance.currentLevelIndex < Constants.LEVEL_COUNT)
 		{
 			obj = Object.Instantiate(Singleton<GameManager>.Instance.prefabs.windowVictory) as GameObject;
 		}
