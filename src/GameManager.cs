@@ -360,7 +360,7 @@ public class GameManager : Singleton<GameManager>
 		
 		SimpleJSON.JSONNode rootNode = SimpleJSON.JSON.Parse(wwwJSON.text);
 
-		int randomVal = Mathf.RoundToInt(Random.Range(1, 5));
+		int randomVal = Random.Range(1, 5);
 		
 		foreach(SimpleJSON.JSONNode node in rootNode["slots"].AsArray)
 		{

@@ -22,8 +22,8 @@ public static class PlayerInfo
 		currentUnlockedLevel = PlayerPrefs.GetInt(CURRENT_UNLOCKED_LEVEL_KEY, 1);
 		currentPlay = PlayerPrefs.GetInt(CURRENT_PLAY_KEY, 0);
 
-		soundOn = PlayerPrefs.GetInt(SOUND_ON_KEY, 1) == 1 ? true : false;
-		rateMeShown = PlayerPrefs.GetInt(RATE_ME_KEY, 0) == 1 ? true : false;
+		soundOn = PlayerPrefs.GetInt(SOUND_ON_KEY, 1) == 1;
+		rateMeShown = PlayerPrefs.GetInt(RATE_ME_KEY, 0) == 1;
 	}
 
 	public static void SaveValues()
