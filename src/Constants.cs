@@ -14,7 +14,7 @@ public static class Constants
     public const string LEVEL_LOADING = "Loading";
 
     // Map Name
-    public const string LEVE_SUFFIX = "Level";
+    public const string LEVEL_SUFFIX = "Level";
 
     // Main Menu
     public const string LEVEL_MAIN_MENU = "MainMenu";

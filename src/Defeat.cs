@@ -6,7 +6,7 @@ public class Defeat : IGameState
 	{
 	}
 	
-	public void Initialize(int attackIndex)
+	public void Initialize(int index)
 	{
 	}
 	

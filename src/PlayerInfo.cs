@@ -14,10 +14,10 @@ public static class PlayerInfo
 
 	public static void Init()
 	{
-		GetSavedValued();
+		GetSavedValues();
 	}	
 
-	private static void GetSavedValued()
+	private static void GetSavedValues()
 	{
 		currentUnlockedLevel = PlayerPrefs.GetInt(CURRENT_UNLOCKED_LEVEL_KEY, 1);
 		currentPlay = PlayerPrefs.GetInt(CURRENT_PLAY_KEY, 0);

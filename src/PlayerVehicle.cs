@@ -57,7 +57,7 @@ public class PlayerVehicle : MonoBehaviour
 	
 	private float brakePower = 0;
 	
-	private bool bakePressed = false;
+	private bool brakePressed = false;
 
 	private Vehicle vehicle;
 
@@ -390,7 +390,7 @@ public class PlayerVehicle : MonoBehaviour
         }
 
 		// Braking runs after all torque changes and keeps running while the brake is held.
-		if(bakePressed)
+		if(brakePressed)
 		{
 			Brake();
 		}
@@ -444,7 +444,7 @@ public class PlayerVehicle : MonoBehaviour
 	{	
 		SoundManager.Instance.StopLoopedSound();
 		playingSound = false;
-		bakePressed = true;
+		brakePressed = true;
 	}
 
 	void Brake ()
@@ -488,7 +488,7 @@ public class PlayerVehicle : MonoBehaviour
 		FrontRightWheel.brakeTorque = DEFAULT_BRAKE_TORQUE;
 		// Resetting the power makes the next press ramp from zero again.
 		brakePower = 0;
-		bakePressed = false;
+		brakePressed = false;
 	}
 	
 	public float GetRPM()

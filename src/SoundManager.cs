@@ -13,7 +13,7 @@ public class SoundManager : MonoBehaviour
 	public static SoundManager Instance {get; private set;}
 	public bool isActive {get; private set;}
 
-	private Stack<AudioClip> musicNameStack;
+	private Stack<AudioClip> musicClipStack;
 	
 	private string currentMusicName = string.Empty;
 	
@@ -33,7 +33,7 @@ public class SoundManager : MonoBehaviour
 		musicInstance = (AudioSource)soundInstanceGO.AddComponent(typeof(AudioSource));
 
 		currentSoundsCount = new Dictionary<string, int>();
-		musicNameStack = new Stack<AudioClip>();
+		musicClipStack = new Stack<AudioClip>();
 	}
 	
 	public void PlaySound(string soundName, GameObject target)
@@ -111,12 +111,12 @@ public class SoundManager : MonoBehaviour
 	{
 		if(isActive)
 		{
-			if(musicNameStack.Count == 0 || musicNameStack.Peek().name != musicName)
+			if(musicClipStack.Count == 0 || musicClipStack.Peek().name != musicName)
 			{
 				musicInstance.clip = (AudioClip)Resources.Load(string.Format(FILE_FORMAT, musicName), typeof(AudioClip));
 				musicInstance.loop = true;
 				musicInstance.volume = volume;
-				musicNameStack.Push(musicInstance.clip);
+				musicClipStack.Push(musicInstance.clip);
 			}
 			
 			currentMusicName = musicName;
@@ -140,9 +140,9 @@ public class SoundManager : MonoBehaviour
 			{
 				musicInstance.Play();
 			}
-			else if(musicNameStack.Count > 0 && musicNameStack.Peek() != null)
+			else if(musicClipStack.Count > 0 && musicClipStack.Peek() != null)
 			{
-				musicInstance.clip = musicNameStack.Peek();
+				musicInstance.clip = musicClipStack.Peek();
 				musicInstance.volume = Singleton<GameManager>.Instance.soundVolume;
 				musicInstance.Play();
 			}
@@ -155,7 +155,7 @@ public class SoundManager : MonoBehaviour
 		{
 			musicInstance.Stop();
 			musicInstance.clip = null;
-			musicNameStack.Pop();
+			musicClipStack.Pop();
 		}
 	}
 	

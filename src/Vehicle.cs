@@ -29,7 +29,7 @@ public class Vehicle : MonoBehaviour
 
 	PlayerVehicle playerVehicle;
 
-	private const float INSTANT_LOSE_SPEED_THREASHOLD = 150.0f;
+	private const float INSTANT_LOSE_SPEED_THRESHOLD = 150.0f;
 
 	private float speed;
 
